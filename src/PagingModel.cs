@@ -56,7 +56,7 @@ namespace Quadabex.Library
         {
             get
             {
-                if (_totalItems >= Offset)
+                if (_totalItems >= Offset + PageSize)
                 {
                     return PageSize;
                 }

@@ -31,11 +31,13 @@ namespace Quadabex.Library.Tests
         }
 
         [Fact]
-        public void OffsetGivesTheFirstRowOfThePage()
+        public void OffsetAndGetPageSizeGiveTheRowsOfThePage()
         {
             Assert.Equal(0, Model(45, 20, 0).Offset);
             Assert.Equal(0, Model(45, 20, 1).Offset);
             Assert.Equal(40, Model(45, 20, 3).Offset);
+            Assert.Equal(5, Model(45, 20, 3).GetPageSize);
+            Assert.Equal(20, Model(40, 20, 2).GetPageSize);
         }
 
         [Fact]
