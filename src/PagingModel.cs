@@ -87,7 +87,7 @@ namespace Quadabex.Library
         /// <summary>
         /// Rounds up so a partial last page counts: 45 items at 20 per page gives 3 pages.
         /// </summary>
-        public int TotalPagesAvailable => (int)Math.Ceiling((Convert.ToDouble(TotalItems) / Convert.ToDouble(PageSize)));
+        public int TotalPagesAvailable => (int)Math.Ceiling((double)TotalItems / PageSize);
 
         public string CurrentPageInformation => $"{Page} of {TotalPagesAvailable}";
 
